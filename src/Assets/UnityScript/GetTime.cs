@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using UnityEngine.UI;
+public class GetTime  : UnityEngine.MonoBehaviour {
+	public Text t;
+	public GetTime() : base() {
+		return;
+	}
+	public virtual void Start()  {
+		t = GetComponent(typeof(Text)) as Text;
+	}
+	public virtual void Update()  {
+		var time = GameLogic.runTime();
+		var seconds = 0;
+		var minutes = 0;
+		minutes = Mathf.FloorToInt(time/60);
+		seconds = Mathf.FloorToInt(time%60);
+		string timeText = string.Format("{0:0}:{1:00}", minutes, seconds);
+		t.text = "Time:\n"+timeText;
+	}
+	public virtual void Main()  {
+	}
+} // class GetTime

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using UnityEngine.UI;
+public class OneSDelay  : UnityEngine.MonoBehaviour {
+	public GameObject gui;
+	private float t;
+	public OneSDelay() : base() {
+		return;
+	}
+	public virtual void Start()  {
+		t = Time.time;
+	}
+	public virtual void Update()  {
+		if (!(Time.time-t<=1)) {
+			gui.SetActive(true);
+			this.enabled = false;
+		}
+	}
+	public virtual void Main()  {
+	}
+} // class OneSDelay

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityScript.Lang;
+public class TranslateGameshell  : UnityEngine.MonoBehaviour {
+	public TranslateGameshell() : base() {
+		return;
+	}
+	public virtual void Start()  {
+	}
+	public virtual void Update()  {
+		const float yTranslation = 22.2f;
+		Vector3 position = transform.localPosition;
+		position.y = yTranslation;
+		transform.localPosition = position;
+	}
+	public virtual void Main()  {
+	}
+} // class TranslateGameshell

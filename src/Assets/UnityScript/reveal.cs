@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using UnityEngine.UI;
+public class reveal  : UnityEngine.MonoBehaviour {
+	public reveal() : base() {
+		return;
+	}
+	public virtual void Start()  {
+	}
+	public virtual void Progress(float progress)  {
+		var invertedprog = 1-progress;
+		RectTransform sRT;
+		sRT = (RectTransform)GetComponent("RectTransform");
+		var i = Mathf.Max(sRT.localScale.x-Time.deltaTime*0.4f,invertedprog);
+		Vector3 localScale;
+		localScale = sRT.localScale;
+		localScale.x = i;
+		sRT.localScale = localScale;
+	}
+	public virtual void Main()  {
+	}
+} // class reveal

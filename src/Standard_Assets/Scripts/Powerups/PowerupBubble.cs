@@ -1,0 +1,12 @@
+using UnityEngine;
+using System.Collections;
+[System.Serializable]
+public class PowerupBubble : Powerups {
+    public override void addEffect () {
+      BubbleBounce.go();
+    }
+    public override IEnumerator revertEffect () {
+            BubbleBounce.pop();
+      return new ArrayList().GetEnumerator();
+    }
+}
