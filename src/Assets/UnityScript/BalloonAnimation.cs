@@ -37,6 +37,8 @@ public class BalloonAnimation  : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void Bob()  {
+		var rise = BobAmp*BobRate*Mathf.Cos(Time.time*BobRate)*Time.deltaTime;
+		gameObject.transform.position += gameObject.transform.up*rise;
 	}
 	public virtual void Spin()  {
 		if (gameObject.tag == "randomSpawnBalloons") {

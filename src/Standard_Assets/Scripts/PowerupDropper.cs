@@ -28,7 +28,7 @@ public class PowerupDropper : MonoBehaviour {
                 if(dedicatedType != powerUpTypes.None)
                   current=Instantiate(types[(int)dedicatedType]) as GameObject;        
                 else 
-                  current=Instantiate(types[Random.Range(0,4)]) as GameObject;
+                  current=Instantiate(types[Random.Range(0,types.Length)]) as GameObject;
                 current.transform.parent=transform;
             current.transform.localPosition=Vector3.zero;
             current.transform.localRotation=Quaternion.identity;

@@ -32,6 +32,7 @@ public class CompassScript : MonoBehaviour {
 	public virtual void Update () {
 		if(GameLogic.inGame) {
 			renderer.enabled = true;
+			target = UniBuildings.BalloonPos;
 
 		compassLocation.transform.LookAt(target);
 

@@ -18,11 +18,3 @@ public enum ControlState {
 	RotatingCamera = 5,			// Has the touch begin, but throttled waiting for first move.
 	WaitingForNoFingers = 6		// Have recognized zoom or rotation gesture, now waiting for no fingers to reset.
 }
-
-[System.Serializable]
-public enum animTypes {
-	Bobbing,						// Simple bobbing up and down.
-	Spinning,						// Simple spinning.
-	BobbingAndSpinning,				// Combination of BAS.
-	None							// Static.
-}

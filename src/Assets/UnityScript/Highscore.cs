@@ -1,0 +1,4 @@
+public class Highscore {
+	public string username;
+	public int score;
+} // class Highscore
