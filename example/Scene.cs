@@ -93,7 +93,7 @@ public static class Scene {
 		var planet = Shown("Planet", null, Vector3.zero, "world");
 		Trigger(planet, 7);
 		var grav = planet.transform;
-		Trigger(Shown("Tower", null, Along(40, 13), "world"), 3);
+		Trigger(Shown("Tower", null, Along(60, 13), "world"), 3);
 
 		// the plane: a pivot at the centre, rolled round by PlaneBaseRotate
 		var pivot = Obj("Plane");
@@ -153,7 +153,7 @@ public static class Scene {
 		var buildings = Obj("Buildings");
 		var ub = buildings.AddComponent<UniBuildings>();
 		var compassText = Label("CompassText", hud);
-		float[] sites = { 10, 200, 300 };
+		float[] sites = { 30, 200, 300 };
 		ub.ef = new UniBuilding[3];
 		for (int i = 0; i < 3; i++) {
 			var b = Shown("Building" + (i + 1), buildings, Along(sites[i], 8));
@@ -163,7 +163,7 @@ public static class Scene {
 			ef.UB = ub;
 			ef.text = "Building " + (i + 1);
 			ef.textBelowList = new[] { "Bring it down!", "Fly through its balloons", "Hurry!" };
-			var balloons = Spawner<CoinSpawn>("Balloons" + (i + 1), b, new Vector3(0, 3, 0), grav);
+			var balloons = Spawner<CoinSpawn>("Balloons" + (i + 1), b, new Vector3(0, 1.5f, 0), grav);
 			ef.balloonT = balloons.transform;
 			balloons.Coin = Prefab<Pickups>("BuildingBalloon", "PickUpBalloon", 100, "Balloons");
 			balloons.Coin.GetComponent<Pickups>().FB = ef;
@@ -179,7 +179,7 @@ public static class Scene {
 		Obj("Description", null, new Vector3(0, 0, 9)).AddComponent<TextMesh>().gameObject.AddComponent<floatingScriptDescription>();
 
 		// pickups
-		Spawner<CoinSpawn>("CoinSpot", null, Along(5, 12), grav).Coin = Prefab<Pickups>("Coin", "Pickup", 10, "Coin");
+		Spawner<CoinSpawn>("CoinSpot", null, Along(15, 12), grav).Coin = Prefab<Pickups>("Coin", "Pickup", 10, "Coin");
 		var randomBalloons = Spawner<CoinRandSpawner>("RandomBalloons", null, Vector3.zero, grav);
 		randomBalloons.Coin = Prefab<Pickups>("Balloon", "randomSpawnBalloons", 50, "Balloon");
 		var bob = randomBalloons.Coin.AddComponent<BalloonAnimation>();
@@ -283,6 +283,7 @@ public static class Scene {
 		Btn("Back To Menu", board, () => { lb.exitBoard(); gc.GoToCanvas(0); });
 
 		gc.GoToCanvas(0);
+		Engine.Frame();		// the first frame, before the player can act
 	}
 
 	// plays one input line; returns what it prints

@@ -33,6 +33,8 @@ public class BuildingTests {
 	[Fact]
 	public void TakingItsBalloonsBringsItDownAndAnotherLifts() {
 		Game.Start();
+		Game.Play("wait 1");
+		Assert.Equal(1, Buildings[0].state);
 		Game.Until(() => Buildings[0].state != 1, 600);
 		Assert.Equal(2, Buildings[0].state);
 		Assert.Equal(110, GameLogic.score);

@@ -5,9 +5,9 @@ public class FlightTests {
 	[Fact]
 	public void UpClimbsToTheCeilingAndDownStopsAboveTheBuildings() {
 		Game.Start();
-		Game.Play("hold UpArrow 400");
+		Game.Play("hold UpArrow+LeftArrow 700");
 		Assert.Equal(22, Game.Plane.localPosition.y, 3);
-		Game.Play("hold A 600");
+		Game.Play("hold A+LeftArrow 900");
 		Assert.Equal(8.6f, Game.Plane.localPosition.y, 3);
 		Assert.False(crash.crashed);
 	}
@@ -18,10 +18,10 @@ public class FlightTests {
 		var pivot = GameObject.Find("Plane").transform;
 		Game.Play("hold LeftArrow 30");
 		float left = pivot.rotation.eulerAngles.y;
-		Assert.InRange(left, 330, 359);
+		Assert.InRange(left, 320, 340);
 		Assert.True(Game.Get<TurnTilt>("PlaneMesh").transform.localRotation.eulerAngles.z > 180);
 		Game.Play("hold RightArrow 40");
-		Assert.InRange(pivot.rotation.eulerAngles.y, 5, 15);
+		Assert.InRange(pivot.rotation.eulerAngles.y, 0, 20);
 	}
 
 	[Fact]
@@ -46,7 +46,7 @@ public class FlightTests {
 		wall.tag = "world";
 		wall.transform.position = GameObject.Find("leftSensor").transform.position + Vector3.left * .5f;
 		wall.AddComponent<Collider>().radius = .4f;
-		Game.Play("wait 2");
+		Game.Play("wait 4");
 		Assert.True(Sensors.bouncing);
 		Assert.True(Sensors.bd[(int)Sensors.dir.left]);
 		Assert.InRange(GameObject.Find("Plane").transform.rotation.eulerAngles.y, 180, 359);

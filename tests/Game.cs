@@ -9,9 +9,12 @@ using Xunit;
 static class Game {
 	public const string NoServer = "http://127.0.0.1:9/";
 
+	// a new scene, with the statics that a fresh start of the game would have
 	public static void Build(string url = NoServer) {
+		GameLogic.inGame = false;
+		BubbleBounce.pop();
+		PowerupBoost.boostMod = PowerupTurnBoost.mod = 1;
 		Scene.Build(url);
-		Play("wait 1");
 	}
 
 	public static void Start(string url = NoServer) {

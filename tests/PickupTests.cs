@@ -5,12 +5,13 @@ public class PickupTests {
 	[Fact]
 	public void ACoinTakenScoresAndGoes() {
 		Game.Start();
+		Game.Play("wait 1");
 		Assert.NotNull(GameObject.Find("Coin(Clone)"));
 		Game.Until(() => GameLogic.score > 0, 400);
 		Assert.Equal(10, GameLogic.score);
 		Game.Play("wait 1");
 		Assert.Null(GameObject.Find("Coin(Clone)"));
-		Game.Play("wait 600");
+		Game.Play("hold LeftArrow 600");
 		Assert.NotNull(GameObject.Find("Coin(Clone)"));
 	}
 
@@ -53,6 +54,7 @@ public class PickupTests {
 		Game.Until(() => BubbleBounce.bounce, 600);
 		Game.Until(() => !BubbleBounce.activated, 70);
 		Assert.False(crash.crashed);
+		Game.Play("wait 1");
 		Assert.Null(GameObject.Find("Bubble"));
 	}
 

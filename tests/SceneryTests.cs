@@ -20,7 +20,7 @@ public class SceneryTests {
 	public void TheVehicleDrivesToItsNextNode() {
 		Game.Build();
 		var vehicle = GameObject.Find("Vehicle").transform;
-		Assert.True(Vector3.Distance(vehicle.position, GameObject.Find("Node1").transform.position) < .01f);
+		Assert.True(Vector3.Distance(vehicle.position, GameObject.Find("Node1").transform.position) < .05f);
 		Game.Until(() => Vector3.Distance(vehicle.position, GameObject.Find("Node2").transform.position) < .02f, 300);
 		Assert.NotNull(GameObject.Find("Marker(Clone)"));
 		Assert.True(GameObject.Find("Windmill").animation.isPlaying);

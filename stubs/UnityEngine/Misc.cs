@@ -39,7 +39,7 @@ public static class Gizmos {
 }
 
 public static class Resources {
-	public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+	public static string root = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources");
 	public static Object Load(string path) {
 		var d = Path.Combine(root, Path.GetDirectoryName(path));
 		var n = Path.GetFileName(path);

@@ -19,7 +19,7 @@ public class BubbleBounce : MonoBehaviour {
         if(activated){
             if(dyin != -1 && Time.time-dyin > 1)
                 pop();
-            else if(bounce)
+            else if(bounce && dyin == -1)
                 dyin = Time.time;
         }
         renderer.enabled = activated;
