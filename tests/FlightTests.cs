@@ -30,6 +30,7 @@ public class FlightTests {
 		Game.Until(() => crash.crashed);
 		Assert.True(GameLogic.inGame);
 		Assert.False(Game.Get<Renderer>("PlaneMesh").enabled);
+		Assert.NotNull(GameObject.Find("CrashFX(Clone)"));
 		Game.Until(() => crash.eg);
 		Assert.True(GameLogic.inGame);
 		Game.Until(() => !GameLogic.inGame);
