@@ -121,7 +121,7 @@ public static class Scene {
 		var bubble = Shown("Bubble", plane);
 		bubble.AddComponent<BubbleBounce>();
 		plane.AddComponent<BubbleCore>().bubble = bubble;
-		var shield = Shown("Shield", plane).AddComponent<shieldPivotPos>();
+		var shield = Obj("ShieldPivot", plane).AddComponent<shieldPivotPos>();
 		shield.pos = pivot.transform;
 		shield.plane = plane.transform;
 		var follow = Obj("CameraFollow", plane, new Vector3(0, 4, 6));
