@@ -344,7 +344,7 @@ public static class Scene {
 			var image = g.GetComponent<Image>();
 			if (image && image.enabled && image.sprite) seen.Add("image " + image.sprite.name);
 			var shown = g.GetComponent<Renderer>();
-			if (shown && shown.enabled) seen.Add("at " + g.transform.position);
+			if (shown && shown.enabled) seen.Add("at " + g.transform.position + (shown.material.mainTexture ? " showing " + shown.material.mainTexture.name : ""));
 			if (seen.Count > 0) s.Append(g.name).Append(": ").AppendLine(string.Join(", ", seen));
 		}
 		s.AppendLine("time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));

@@ -30,12 +30,13 @@ public class SceneryTests {
 	[Fact]
 	public void TheFrameAnimationCyclesItsFrames() {
 		Game.Build();
-		var shown = new HashSet<string>();
+		var shown = new List<string>();
 		var material = GameObject.Find("Intro").renderer.material;
 		for (int i = 0; i < 40; i++) {
+			var name = material.mainTexture ? material.mainTexture.name : null;
+			if (shown.Count == 0 || shown[shown.Count - 1] != name) shown.Add(name);
 			Engine.Frame();
-			if (material.mainTexture) shown.Add(material.mainTexture.name);
 		}
-		Assert.Equal(new HashSet<string> { "frame001", "frame002", "frame003", "frame004" }, shown);
+		Assert.Equal(new[] { "frame002", "frame003", "frame004", "frame001", "frame002" }, shown.GetRange(0, 5));
 	}
 }

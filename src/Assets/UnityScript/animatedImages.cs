@@ -58,7 +58,7 @@ public class animatedImages  : UnityEngine.MonoBehaviour {
 			useOne = !useOne;
 			StartCoroutine(loadOther());
 		}
-		this.GetComponent<Renderer>().material.mainTexture = (Texture)(!useOne?textures2[counter%framesToLoad]:textures1[counter%framesToLoad]);
+		this.GetComponent<Renderer>().material.mainTexture = (Texture)(useOne?textures2[counter%framesToLoad]:textures1[counter%framesToLoad]);
 	}
 	public virtual IEnumerator loadOther()  {
 		for (int i = counter; i < counter + framesToLoad; i++) {
