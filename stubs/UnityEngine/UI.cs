@@ -39,8 +39,3 @@ namespace UnityEngine.UI {
 		public string text { get => v; set { if (v != value) onValueChange.Invoke(v = value); } }
 	}
 }
-
-// three scripts say `using UnityScript.Lang;` and call nothing in it
-namespace UnityScript.Lang {
-	public class UnityBuiltins { }
-}

@@ -1,6 +1,5 @@
 using UnityEngine.UI;
 
-using UnityEngine.UI;
 public class GetScore  : UnityEngine.MonoBehaviour {
 	private Text t;
 	public bool display;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.UI;
 public class GetTime  : UnityEngine.MonoBehaviour {
 	public Text t;
 	public GetTime() : base() {

@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.UI;
 public class Leaderboard  : UnityEngine.MonoBehaviour {
 	public Server HS;
 	public Text[] places;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.UI;
 public class OneSDelay  : UnityEngine.MonoBehaviour {
 	public GameObject gui;
 	private float t;

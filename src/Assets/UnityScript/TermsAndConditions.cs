@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
-using UnityEngine.UI;
 public class TermsAndConditions  : UnityEngine.MonoBehaviour {
 	public string text;
 	public Text textObj;

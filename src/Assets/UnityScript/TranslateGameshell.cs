@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 public class TranslateGameshell  : UnityEngine.MonoBehaviour {
 	public TranslateGameshell() : base() {
 		return;

@@ -2,7 +2,6 @@ using UnityEngine.UI;
 using UnityEngine;
 using System.Collections;
 
-using UnityEngine.UI;
 public class Tutorial  : UnityEngine.MonoBehaviour {
 	public Image image;
 	public Image image2;

@@ -1,8 +1,4 @@
 using UnityEngine;
-
-using UnityEngine;
-using System.Collections;
-using UnityScript.Lang;
 using System.Collections;
 public class animatedImages  : UnityEngine.MonoBehaviour {
 	private object[] textures1;

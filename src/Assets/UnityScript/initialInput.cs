@@ -1,7 +1,6 @@
 using System;
 using UnityEngine.UI;
 
-using UnityEngine.UI;
 public class initialInput  : UnityEngine.MonoBehaviour {
 	public InputField text;
 	public initialInput() : base() {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.UI;
 public class reveal  : UnityEngine.MonoBehaviour {
 	public reveal() : base() {
 		return;
