@@ -13,9 +13,6 @@ public class BalloonAnimation  : UnityEngine.MonoBehaviour {
 	public float SpinRate = 15;
 	public float BobRate = 1;
 	public float BobAmp = 1;
-	public BalloonAnimation() : base() {
-		return;
-	}
 	public virtual void Start()  {
 	}
 	public virtual void Update()  {
@@ -55,7 +52,5 @@ public class BalloonAnimation  : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Restart()  {
 		Destroy(gameObject);
-	}
-	public virtual void Main()  {
 	}
 } // class BalloonAnimation

@@ -7,9 +7,6 @@ public class CameraTransition  : UnityEngine.MonoBehaviour {
 	public int crashTimer;
 	public float speed;
 	public float zoomOutSpeed = 1;
-	public CameraTransition() : base() {
-		return;
-	}
 	public virtual void Start()  {
 	}
 	public virtual void Update()  {
@@ -40,7 +37,5 @@ public class CameraTransition  : UnityEngine.MonoBehaviour {
 	public virtual void Restart()  {
 		speed = 0;
 		crashTimer = 0;
-	}
-	public virtual void Main()  {
 	}
 } // class CameraTransition

@@ -1,12 +1,7 @@
 using UnityEngine.UI;
 public class Disabler  : UnityEngine.MonoBehaviour {
-	public Disabler() : base() {
-		return;
-	}
 	public virtual void Update()  {
 		var buttonObject = gameObject.GetComponent(typeof(Button)) as Button;
 		buttonObject.interactable = GameLogic.score >= 0;
-	}
-	public virtual void Main()  {
 	}
 } // class Disabler

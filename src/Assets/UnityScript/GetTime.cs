@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class GetTime  : UnityEngine.MonoBehaviour {
 	public Text t;
-	public GetTime() : base() {
-		return;
-	}
 	public virtual void Start()  {
 		t = GetComponent(typeof(Text)) as Text;
 	}
@@ -17,7 +14,5 @@ public class GetTime  : UnityEngine.MonoBehaviour {
 		seconds = Mathf.FloorToInt(time%60);
 		string timeText = string.Format("{0:0}:{1:00}", minutes, seconds);
 		t.text = "Time:\n"+timeText;
-	}
-	public virtual void Main()  {
 	}
 } // class GetTime

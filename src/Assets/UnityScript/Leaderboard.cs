@@ -20,9 +20,6 @@ public class Leaderboard  : UnityEngine.MonoBehaviour {
 	public Button myButt;
 	public Button upButt;
 	public Button downButt;
-	public Leaderboard() : base() {
-		return;
-	}
 	public virtual void Update()  {
 		if (all != null) {
 			if (curr < 5) {
@@ -144,7 +141,5 @@ public class Leaderboard  : UnityEngine.MonoBehaviour {
 	}
 	public virtual void exitBoard()  {
 		all = null;
-	}
-	public virtual void Main()  {
 	}
 } // class Leaderboard

@@ -4,9 +4,6 @@ using UnityEngine.UI;
 public class OneSDelay  : UnityEngine.MonoBehaviour {
 	public GameObject gui;
 	private float t;
-	public OneSDelay() : base() {
-		return;
-	}
 	public virtual void Start()  {
 		t = Time.time;
 	}
@@ -15,7 +12,5 @@ public class OneSDelay  : UnityEngine.MonoBehaviour {
 			gui.SetActive(true);
 			this.enabled = false;
 		}
-	}
-	public virtual void Main()  {
 	}
 } // class OneSDelay

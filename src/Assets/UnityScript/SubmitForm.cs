@@ -121,6 +121,4 @@ public class SubmitForm  : UnityEngine.MonoBehaviour {
 		var m = Regex.Match(email.ToUpper(),"[A-Z0-9._%+-]+@[A-Z0-9.-]+\\.[A-Z]{2,4}");
 		return m.Success;
 	}
-	public virtual void Main()  {
-	}
 } // class SubmitForm

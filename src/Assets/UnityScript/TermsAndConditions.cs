@@ -4,9 +4,6 @@ public class TermsAndConditions  : UnityEngine.MonoBehaviour {
 	public string text;
 	public Text textObj;
 	public GameObject obj;
-	public TermsAndConditions() : base() {
-		return;
-	}
 	public virtual void Start()  {
 		tAndC();
 		hide();
@@ -28,7 +25,5 @@ public class TermsAndConditions  : UnityEngine.MonoBehaviour {
 	}
 	public virtual void hide()  {
 		obj.SetActive(false);
-	}
-	public virtual void Main()  {
 	}
 } // class TermsAndConditions

@@ -1,8 +1,5 @@
 using UnityEngine;
 public class TranslateGameshell  : UnityEngine.MonoBehaviour {
-	public TranslateGameshell() : base() {
-		return;
-	}
 	public virtual void Start()  {
 	}
 	public virtual void Update()  {
@@ -10,7 +7,5 @@ public class TranslateGameshell  : UnityEngine.MonoBehaviour {
 		Vector3 position = transform.localPosition;
 		position.y = yTranslation;
 		transform.localPosition = position;
-	}
-	public virtual void Main()  {
 	}
 } // class TranslateGameshell

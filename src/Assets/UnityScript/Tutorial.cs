@@ -9,9 +9,6 @@ public class Tutorial  : UnityEngine.MonoBehaviour {
 	public int endCanvas = 2;
 	public GuiControls gc;
 	public GameLogic gl;
-	public Tutorial() : base() {
-		return;
-	}
 	public virtual void go()  {
 		StartCoroutine(beginTutorial());
 	}
@@ -58,7 +55,5 @@ public class Tutorial  : UnityEngine.MonoBehaviour {
 		var newalpha = image2.color;
 		newalpha.a = 1;
 		image2.color = newalpha;
-	}
-	public virtual void Main()  {
 	}
 } // class Tutorial

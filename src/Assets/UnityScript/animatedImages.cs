@@ -14,9 +14,6 @@ public class animatedImages  : UnityEngine.MonoBehaviour {
 	public string prefix;
 	public bool play = true;
 	public int totalFrames;
-	public animatedImages() : base() {
-		return;
-	}
 	public virtual void Play()  {
 		t = Time.time;
 		wait = 1/targetFPS;
@@ -66,7 +63,5 @@ public class animatedImages  : UnityEngine.MonoBehaviour {
 			}
 		}
 		yield break;
-	}
-	public virtual void Main()  {
 	}
 } // class animatedImages

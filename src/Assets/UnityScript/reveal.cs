@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class reveal  : UnityEngine.MonoBehaviour {
-	public reveal() : base() {
-		return;
-	}
 	public virtual void Start()  {
 	}
 	public virtual void Progress(float progress)  {
@@ -16,7 +13,5 @@ public class reveal  : UnityEngine.MonoBehaviour {
 		localScale = sRT.localScale;
 		localScale.x = i;
 		sRT.localScale = localScale;
-	}
-	public virtual void Main()  {
 	}
 } // class reveal
