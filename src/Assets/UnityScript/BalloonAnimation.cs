@@ -42,10 +42,8 @@ public class BalloonAnimation  : UnityEngine.MonoBehaviour {
 			return;
 		}
 		var newRotation = gameObject.transform.localRotation.eulerAngles.y + SpinRate*Time.deltaTime;
-		Quaternion old;
-		old = gameObject.transform.localRotation;
-		Vector3 eulerAngles;
-		eulerAngles = old.eulerAngles;
+		Quaternion old = gameObject.transform.localRotation;
+		Vector3 eulerAngles = old.eulerAngles;
 		eulerAngles.y = newRotation;
 		old.eulerAngles = eulerAngles;
 		gameObject.transform.localRotation = old;

@@ -13,7 +13,7 @@ public class CameraTransition  : UnityEngine.MonoBehaviour {
 		var camPosition = Camera.main.transform.position;
 		var camRotation = Camera.main.transform.rotation;
 		if (crashTimer <= 100 && GameLogic.inGame) {
-			if (!(speed >= 20)) {
+			if (speed < 20) {
 				speed += 0.2f;
 			}
 			else {

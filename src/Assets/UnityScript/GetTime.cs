@@ -8,10 +8,8 @@ public class GetTime  : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Update()  {
 		var time = GameLogic.runTime();
-		var seconds = 0;
-		var minutes = 0;
-		minutes = Mathf.FloorToInt(time/60);
-		seconds = Mathf.FloorToInt(time%60);
+		var minutes = Mathf.FloorToInt(time/60);
+		var seconds = Mathf.FloorToInt(time%60);
 		string timeText = string.Format("{0:0}:{1:00}", minutes, seconds);
 		t.text = "Time:\n"+timeText;
 	}

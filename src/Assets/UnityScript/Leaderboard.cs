@@ -130,11 +130,10 @@ public class Leaderboard  : UnityEngine.MonoBehaviour {
 					backs[i].sprite = selectedBack;
 				}
 				places[i].text = "#"+(entry+1).ToString();
-				inits[i].text = (all[entry]).username;
-				scores[i].text = (all[entry]).score.ToString();
+				inits[i].text = all[entry].username;
+				scores[i].text = all[entry].score.ToString();
 			}
 		}
-		return;
 	}
 	public virtual int nearestStart(int pos)  {
 		return (pos != -1)?(pos/5)*5:0;

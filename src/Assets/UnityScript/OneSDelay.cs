@@ -8,7 +8,7 @@ public class OneSDelay  : UnityEngine.MonoBehaviour {
 		t = Time.time;
 	}
 	public virtual void Update()  {
-		if (!(Time.time-t<=1)) {
+		if (Time.time-t > 1) {
 			gui.SetActive(true);
 			this.enabled = false;
 		}

@@ -71,14 +71,10 @@ public class SubmitForm  : UnityEngine.MonoBehaviour {
 		tcbutton.interactable = true;
 	}
 	public virtual void submit()  {
-		string n = null;
-		string e = null;
-		var s = 0;
-		var t = 0;
-		n = nameField.text;
-		e = emailField.text;
-		s = GameLogic.score;
-		t = (int)GameLogic.lastTime;
+		var n = nameField.text;
+		var e = emailField.text;
+		var s = GameLogic.score;
+		var t = (int)GameLogic.lastTime;
 		var bad = false;
 		if (!isValidName(n)) {
 			(nameField.placeholder as Text).text = "Please Enter Valid Initials";

@@ -37,7 +37,7 @@ public class animatedImages  : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Update()  {
 		if (play) {
-			if (!(Time.time-t<wait)) {
+			if (Time.time-t >= wait) {
 				ChangeTexture();
 				t = Time.time;
 			}

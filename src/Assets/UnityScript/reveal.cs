@@ -6,11 +6,9 @@ public class reveal  : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Progress(float progress)  {
 		var invertedprog = 1-progress;
-		RectTransform sRT;
-		sRT = (RectTransform)GetComponent("RectTransform");
+		var sRT = (RectTransform)GetComponent("RectTransform");
 		var i = Mathf.Max(sRT.localScale.x-Time.deltaTime*0.4f,invertedprog);
-		Vector3 localScale;
-		localScale = sRT.localScale;
+		Vector3 localScale = sRT.localScale;
 		localScale.x = i;
 		sRT.localScale = localScale;
 	}

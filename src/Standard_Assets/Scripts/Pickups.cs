@@ -22,9 +22,8 @@ public class Pickups : MonoBehaviour {
 		plane = GameObject.Find("planetwo");
 		myRenderer = TargetPolys.renderer;
 		
-		float lerpTo = 0;
 		Color color = myRenderer.material.color;
-		color.a = lerpTo;
+		color.a = 0;
 		myRenderer.material.color = color;
 	}
 	public void Update () {
@@ -41,16 +40,14 @@ public class Pickups : MonoBehaviour {
 				transToDist = 0.4f;
 			}
 			
-			float lerpTo = transToDist;
 			Color color = myRenderer.material.color;
-			color.a = lerpTo;
+			color.a = transToDist;
 			myRenderer.material.color = color;
 		}
 		else
 		{
-			float lerpTo = 0;
 			Color color = myRenderer.material.color;
-			color.a = lerpTo;
+			color.a = 0;
 			myRenderer.material.color = color;
 		}
 		

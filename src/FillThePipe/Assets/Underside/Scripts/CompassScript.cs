@@ -37,16 +37,14 @@ public class CompassScript : MonoBehaviour {
 		compassLocation.transform.LookAt(target);
 
 		/* make compass rotated towards plane always */{		//has a lot of interpolation problems, so we need to do this every frame
-			int l = 0;
 			Quaternion mn = compassLocation.transform.localRotation;
 			Vector3 o = mn.eulerAngles;
-			o.x = l;
+			o.x = 0;
 			mn.eulerAngles = o;
 			compassLocation.transform.localRotation = mn;
-			l = 0;
 			mn = compassLocation.transform.localRotation;
 			o = mn.eulerAngles;
-			o.z = l;
+			o.z = 0;
 			mn.eulerAngles = o;
 			compassLocation.transform.localRotation = mn;
 		}
@@ -85,9 +83,9 @@ public class CompassScript : MonoBehaviour {
 
 		//add or increment with a speed, faster the arrow, faster the rotation, or vice-versa
 		if(blinkUP)
-			trans += (height)*.02f;
+			trans += height*.02f;
 		else
-			trans -= (height)*.02f;
+			trans -= height*.02f;
 
 		//change modes when limits reached
 		if(trans <= .4f)

@@ -73,9 +73,8 @@ public class Gravity : MonoBehaviour {
 			hLast = (int) hCurr;
 
 			/* do this operation last so it doesn't modify the location too early */{
-				float heig = height;
 				Vector3 v = transform.localPosition;
-				v.y = heig;
+				v.y = height;
 				transform.localPosition = v;
 			}
 			} 

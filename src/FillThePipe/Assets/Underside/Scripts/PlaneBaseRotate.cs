@@ -70,8 +70,8 @@ public class PlaneBaseRotate : MonoBehaviour {
 
 			/* rotate depending on o speed */{
 				//switching axis with rotation, same end result
-				transform.RotateAround(transform.TransformPoint(Vector3.zero), transform.up, (turnSpeed)*dir*Time.deltaTime);
-				transform.RotateAround(transform.TransformPoint(Vector3.zero), -transform.right, (currSpeed)*Time.deltaTime);
+				transform.RotateAround(transform.TransformPoint(Vector3.zero), transform.up, turnSpeed*dir*Time.deltaTime);
+				transform.RotateAround(transform.TransformPoint(Vector3.zero), -transform.right, currSpeed*Time.deltaTime);
 			}
 		}else {
 			meshObject.renderer.enabled = false;

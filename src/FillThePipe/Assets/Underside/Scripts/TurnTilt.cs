@@ -22,10 +22,9 @@ public class TurnTilt : MonoBehaviour {
 		currAngZ = Mathf.Lerp(currAngZ, dir, Time.deltaTime);
 
 		{
-			float roz = defaultZ + currAngZ;
 			Quaternion r = transform.localRotation;
 			Vector3 o = r.eulerAngles;
-			o.z = roz;
+			o.z = defaultZ + currAngZ;
 			r.eulerAngles = o;
 			transform.localRotation = r;
 		}
@@ -37,10 +36,9 @@ public class TurnTilt : MonoBehaviour {
 		currAngX = Mathf.Lerp(currAngX, dir, Time.deltaTime);
 
 		{
-		float rox = defaultX + currAngX;
 		Quaternion r = transform.localRotation;
 		Vector3 o = r.eulerAngles;
-			o.x = rox;
+			o.x = defaultX + currAngX;
 		r.eulerAngles = o;
 		transform.localRotation = r;
 		}

@@ -85,7 +85,7 @@ public class UniBuildings : MonoBehaviour {
 			}
 		}//if we made it through the entire loop then it's because all locations were of state that we don't want, so we got to return a value
 		
-		s = (adjacencies[curr].intArray[0]);
+		s = adjacencies[curr].intArray[0];
 
 		return s;
 	}

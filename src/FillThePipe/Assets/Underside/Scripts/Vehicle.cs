@@ -90,7 +90,7 @@ public class Vehicle : MonoBehaviour {
 		else if(Vector3.Distance(gameObject.transform.localPosition, nextNode.gameObject.transform.localPosition) > threshold) {
 			//track/update position
 			//use a lerp to move between the two, in respect both for the start
-			gameObject.transform.position = Vector3.Lerp(currNode.transform.localPosition, nextNode.transform.localPosition, (Speed*(Time.time - t))/(d));
+			gameObject.transform.position = Vector3.Lerp(currNode.transform.localPosition, nextNode.transform.localPosition, Speed*(Time.time - t)/d);
 		}
 		else {	//threshold satisfied
 			//knows the target, start working towards it, check out the threshold value to see if we are there

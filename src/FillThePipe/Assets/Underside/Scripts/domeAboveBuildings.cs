@@ -8,10 +8,8 @@ public class domeAboveBuildings : MonoBehaviour {
 	public float height;
 
 	public virtual void Start () {
-		float z = 21.5f;
-
 		Vector3 t = transform.localPosition;
-		t.z = z;
+		t.z = 21.5f;
 		transform.localPosition = t;
 	}
 

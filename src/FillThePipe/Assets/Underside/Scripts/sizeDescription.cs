@@ -21,9 +21,8 @@ public class sizeDescription : MonoBehaviour {
 			widthOfDecription = 868;
 
 		/* width */{
-			int w = widthOfDecription;
 			Rect k = guiTexture.pixelInset;
-			k.width = w;
+			k.width = widthOfDecription;
 			guiTexture.pixelInset = k;
 		}
 
@@ -32,16 +31,14 @@ public class sizeDescription : MonoBehaviour {
 			heightOfDecription = 191;
 
 		/* height */{
-			int h = heightOfDecription;
 			Rect k = guiTexture.pixelInset;
-			k.height = h;
+			k.height = heightOfDecription;
 			guiTexture.pixelInset = k;
 		}
 
 		/* Set Xposion normally */{
-			int k = Screen.width/2 - widthOfDecription/2;
 			Rect o = guiTexture.pixelInset;
-			o.x = k;
+			o.x = Screen.width/2 - widthOfDecription/2;
 			guiTexture.pixelInset = o;
 		}
 
@@ -54,9 +51,8 @@ public class sizeDescription : MonoBehaviour {
 		}
 		
 		/* Set Yposion normally */{
-			float l = posY;
 			Rect p = guiTexture.pixelInset;
-			p.y = l;
+			p.y = posY;
 			guiTexture.pixelInset = p;
 		}
 	}
