@@ -120,9 +120,9 @@ public class Leaderboard  : UnityEngine.MonoBehaviour {
 			if (curr>=all.Length) {
 				curr=all.Length-1;
 			}
-			var finish = nearestStart(curr);
+			var start = nearestStart(curr);
 			for (int i = 0; i < 5; i++) {
-				var entry = i+finish;
+				var entry = i+start;
 				if (entry>=all.Length) {
 					break;
 				}

@@ -31,9 +31,9 @@ public class Pickups : MonoBehaviour {
 		{
 			TargetPolys.transform.LookAt(plane.transform.position);
 			
-			float TTTDistance = Vector3.Distance(plane.transform.position, pos.transform.position);
+			float distance = Vector3.Distance(plane.transform.position, pos.transform.position);
 			
-			transToDist = ((TTTDistance/3) - 1) * -2.5f;
+			transToDist = ((distance/3) - 1) * -2.5f;
 			
 			if(transToDist < 0.4f)
 			{

@@ -37,16 +37,16 @@ public class CompassScript : MonoBehaviour {
 		compassLocation.transform.LookAt(target);
 
 		/* make compass rotated towards plane always */{		//has a lot of interpolation problems, so we need to do this every frame
-			Quaternion mn = compassLocation.transform.localRotation;
-			Vector3 o = mn.eulerAngles;
+			Quaternion rotation = compassLocation.transform.localRotation;
+			Vector3 o = rotation.eulerAngles;
 			o.x = 0;
-			mn.eulerAngles = o;
-			compassLocation.transform.localRotation = mn;
-			mn = compassLocation.transform.localRotation;
-			o = mn.eulerAngles;
+			rotation.eulerAngles = o;
+			compassLocation.transform.localRotation = rotation;
+			rotation = compassLocation.transform.localRotation;
+			o = rotation.eulerAngles;
 			o.z = 0;
-			mn.eulerAngles = o;
-			compassLocation.transform.localRotation = mn;
+			rotation.eulerAngles = o;
+			compassLocation.transform.localRotation = rotation;
 		}
 
 		//increment timer on arrow
