@@ -7,6 +7,6 @@ public class PowerupBubble : Powerups {
     }
     public override IEnumerator revertEffect () {
             BubbleBounce.pop();
-      return new ArrayList().GetEnumerator();
+      yield break;
     }
 }
